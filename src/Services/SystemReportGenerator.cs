@@ -556,9 +556,12 @@ namespace PCRevamp.Services
 
             using var process = new Process { StartInfo = psi };
             process.Start();
-            // Output is read to the end before waiting for exit so the child never blocks on a
-            // full output pipe while this method waits for it to finish.
+            // Both streams are read to the end before waiting for exit so the child never blocks on
+            // a full output or error pipe while this method waits for it to finish; the error text
+            // is not used.
+            var error = process.StandardError.ReadToEndAsync();
             var output = await process.StandardOutput.ReadToEndAsync();
+            await error;
             await process.WaitForExitAsync();
 
             return output;
