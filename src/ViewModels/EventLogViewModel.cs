@@ -15,6 +15,11 @@ namespace PCRevamp.ViewModels;
 public partial class EventLogViewModel : ObservableObject
 {
     private readonly IEventLogService _eventLogService;
+    /// <summary>
+    /// Counts loads; a load that a later one started while it awaited the service leaves the
+    /// list, the error and the busy flag to that later load.
+    /// </summary>
+    private int _loadVersion;
 
     [ObservableProperty]
     private ObservableCollection<EventLogEntry> eventLogs = new();
@@ -30,6 +35,9 @@ public partial class EventLogViewModel : ObservableObject
 
     [ObservableProperty]
     private string selectedLevel = "All";
+
+    [ObservableProperty]
+    private string errorMessage = string.Empty;
 
     public ObservableCollection<string> LogNames { get; } = new()
     {
@@ -61,7 +69,9 @@ public partial class EventLogViewModel : ObservableObject
     [RelayCommand]
     private async Task LoadLogs()
     {
+        var load = ++_loadVersion;
         IsLoading = true;
+        ErrorMessage = string.Empty;
         // Clearing before the fetch means a failed load leaves the list empty instead of keeping
         // the previous log.
         EventLogs.Clear();
@@ -70,6 +80,10 @@ public partial class EventLogViewModel : ObservableObject
         {
             // Limited to 500 entries
             var logs = await _eventLogService.GetEventLogsAsync(SelectedLogName, 500);
+            if (load != _loadVersion)
+            {
+                return;
+            }
 
             if (!string.IsNullOrWhiteSpace(SearchText))
             {
@@ -89,13 +103,20 @@ public partial class EventLogViewModel : ObservableObject
                 EventLogs.Add(log);
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            if (load == _loadVersion)
+            {
+                ErrorMessage = ex.Message;
+            }
         }
         finally
         {
-            // Runs even after an error, so the busy flag always drops.
-            IsLoading = false;
+            // Runs even after an error, so the busy flag drops once the latest load ends.
+            if (load == _loadVersion)
+            {
+                IsLoading = false;
+            }
         }
     }
 }

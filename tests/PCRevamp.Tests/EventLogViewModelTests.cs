@@ -11,10 +11,16 @@ public class EventLogViewModelTests
     {
         public List<string> Requested { get; } = new();
         public bool Fail { get; set; }
+        /// <summary>When set, the next request waits on it.</summary>
+        public TaskCompletionSource<List<EventLogEntry>>? Held { get; set; }
 
         public Task<List<EventLogEntry>> GetEventLogsAsync(string logName, int maxEntries)
         {
             Requested.Add($"{logName}:{maxEntries}");
+            if (Held != null)
+            {
+                return Held.Task;
+            }
             if (Fail)
             {
                 return Task.FromException<List<EventLogEntry>>(new UnauthorizedAccessException());
@@ -70,6 +76,21 @@ public class EventLogViewModelTests
         _viewModel.SelectedLogName = "Application";
 
         Assert.Equal(["Application:500"], _service.Requested);
+        Assert.Equal(3, _viewModel.EventLogs.Count);
+    }
+
+    [Fact]
+    public void ALoadOvertakenByAnotherLogAddsNothingWhenItEnds()
+    {
+        var held = _service.Held = new();
+        _viewModel.SelectedLogName = "Application";
+        _service.Held = null;
+        _viewModel.SelectedLogName = "Security";
+
+        held.SetResult([new() { Level = "Error", Source = "Application Error", Message = "Faulting application" }]);
+
+        Assert.Equal(["Application:500", "Security:500"], _service.Requested);
+        Assert.DoesNotContain(_viewModel.EventLogs, e => e.Source == "Application Error");
         Assert.Equal(3, _viewModel.EventLogs.Count);
     }
 
