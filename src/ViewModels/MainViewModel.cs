@@ -388,8 +388,9 @@ public partial class MainViewModel : ObservableObject
         System.Windows.Application.Current.Dispatcher.Invoke(() =>
         {
             ConsoleOutput.Insert(0, message);
-            // Trims one oldest entry per insert, which holds the list at 1000 once it fills.
-            if (ConsoleOutput.Count > 1000)
+            // Trims the oldest entries after each insert, which holds the list at 1000 once it
+            // fills, separators included.
+            while (ConsoleOutput.Count > 1000)
                 ConsoleOutput.RemoveAt(ConsoleOutput.Count - 1);
         });
     }
@@ -413,14 +414,22 @@ public partial class MainViewModel : ObservableObject
     
     /// <summary>
     /// Declared async void because it is an event handler; opening the report is marshalled to the
-    /// UI thread.
+    /// UI thread, and a failure to open it is logged.
     /// </summary>
     private async void OnHtmlReportGenerated(string htmlFilePath)
     {
-        await System.Windows.Application.Current.Dispatcher.InvokeAsync(async () =>
+        try
         {
-            await _reportService.ShowHtmlReportFromFile(htmlFilePath);
-        });
+            // The operation yields the lambda's task, which is awaited in turn.
+            await await System.Windows.Application.Current.Dispatcher.InvokeAsync(async () =>
+            {
+                await _reportService.ShowHtmlReportFromFile(htmlFilePath);
+            });
+        }
+        catch (Exception ex)
+        {
+            LogMessage($"✗ Failed to open report: {ex.Message}", "ERROR");
+        }
     }
 
     /// <summary>
