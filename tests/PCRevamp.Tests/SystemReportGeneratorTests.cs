@@ -47,6 +47,7 @@ public class SystemReportGeneratorTests
         finally
         {
             Environment.SetEnvironmentVariable("PATH", path);
+            folder.Delete(true);
         }
     }
 }
